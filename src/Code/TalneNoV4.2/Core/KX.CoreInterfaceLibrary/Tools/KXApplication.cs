@@ -1,0 +1,10 @@
+namespace Jalrovik.Driver.Core.InterfaceLibrary
+{
+    public interface IKXApplication
+    {
+        object GetConfig();
+        object GetContext();
+        object GetTelemetryActions();
+        bool GetIsPwaSupported();
+    }
+}

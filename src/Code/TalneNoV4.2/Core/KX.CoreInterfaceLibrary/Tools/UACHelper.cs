@@ -1,0 +1,7 @@
+namespace Jalrovik.Driver.Core.InterfaceLibrary
+{
+    public interface IUACHelper
+    {
+        bool IsUserAdmin();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Jalrovik.Driver.Core.InterfaceLibrary.Tools
+{
+    public enum UserOptions
+    {
+        Yes,
+        No,
+        OK,
+        Cancel
+    }
+}
