@@ -64,10 +64,13 @@ namespace Jalrovik.Driver.Core.InterfaceLibrary.Tests
             public Tray Tray { get; set; } = new Tray { Name = "A", Size = 1 };
 
             [SnapShotMember(PropertiesToExpand = "Name")]
-            public List<Tray> List { get; set; } = new List<Tray> { new Tray { Name = "B" }, new Tray { Name = "C" } };
+            public List<Tray> List { get; set; } = new List<Tray> { new Tray { Name = "B" }, new Tray(), null };
 
             [SnapShotMember(PropertiesToExpand = "Size")]
             public Dictionary<string, Tray> ByName { get; set; } = new Dictionary<string, Tray> { ["D"] = new Tray { Size = 2 } };
+
+            [SnapShotMember]
+            public Dictionary<string, string> Notes { get; set; } = new Dictionary<string, string> { ["E"] = null };
         }
         #endregion
 
@@ -122,10 +125,13 @@ namespace Jalrovik.Driver.Core.InterfaceLibrary.Tests
                 ["s.Tray.Name"] = "A",
                 ["s.Tray.Size"] = "1",
                 ["s.List[00].Name"] = "B",
-                ["s.List[01].Name"] = "C",
-                ["s.List.Count"] = "2",
+                ["s.List[01].Name"] = "[null]",
+                ["s.List[02].Name"] = "[null]",
+                ["s.List.Count"] = "3",
                 ["s.ByName[D].Size"] = "2",
                 ["s.ByName.Count"] = "1",
+                ["s.Notes[E]"] = "[null]",
+                ["s.Notes.Count"] = "1",
             };
 
             Assert.Equal(expected, Record(new Paper()));

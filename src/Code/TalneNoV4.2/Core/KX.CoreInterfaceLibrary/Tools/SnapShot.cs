@@ -260,12 +260,12 @@ namespace Jalrovik.Driver.Core.InterfaceLibrary.Tools
                 var propInfo = t1?.GetDeclaredProperty(property);
                 if (propInfo != null)
                 {
-                    return propInfo.GetValue(obj).ToString();
+                    return propInfo.GetValue(obj)?.ToString() ?? "[null]";
                 }
                 t1 = t1.BaseType?.GetTypeInfo();
             }
 
-            return obj.ToString();
+            return obj?.ToString() ?? "[null]";
         }
     }
 
