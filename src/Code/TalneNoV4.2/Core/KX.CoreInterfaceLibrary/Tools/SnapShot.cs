@@ -132,7 +132,7 @@ namespace Jalrovik.Driver.Core.InterfaceLibrary.Tools
                             {
                                 foundList.Add(propInfo.Name);
 
-                                var attribute = propInfo.GetCustomAttribute<SnapShotMemberAttribute>(true) as SnapShotMemberAttribute;
+                                var attribute = propInfo.GetCustomAttribute<SnapShotMemberAttribute>(true);
                                 string propName = !string.IsNullOrWhiteSpace(attribute?.Name) ? attribute?.Name : propInfo.Name;
 
                                 if (attribute.ExpandAllProperties == true)
